@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Tab screen with clan and kids panels; the HUD is hidden each time it becomes visible.
+/// </summary>
+public class Pride : MonoBehaviour
+{
+	public GameObject Clan;
+	public GameObject Kids;
+	public Sprite ClanSelected;
+	public Sprite ClanDeselected;
+	public Sprite KidsSelected;
+	public Sprite KidsDeselected;
+
+	public GameObject ClanButton;
+	public GameObject KidsButton;
+
+
+	public PlyerSaveData LoadPrideData;
+
+	void OnEnable()
+	{
+		SingletonForScripts<UIReferenceManager>.Instance.HideHud();
+
+		SetData();
+
+	}
+    /// <summary>
+    /// Runs on every enable so the panel data is refreshed each time the screen opens.
+    /// </summary>
+    private void SetData()
+	{
+
+
+	}
+
+
+
+}
