@@ -88,8 +88,8 @@ public class Charactor : Animal
         if(Follower)
              transform.GetComponent<BehaviorTree>().SetVariableValue("Leader", Follower);
         
-        // AI, animator and navigation start disabled; something else has to enable them for the
-        // animal to act.
+        // AI, animator and navigation start disabled; OnTriggerEnter enables them when the player
+        // comes into range.
         if (transform.GetComponent<BehaviorTree>())
             GetComponent<BehaviorTree>().enabled = false;
         GetComponent<Animator>().enabled = false;
@@ -483,11 +483,24 @@ public class Charactor : Animal
 
     void OnTriggerEnter(Collider other)
     {
+        if (other.gameObject.tag == "Player" && !IsDeath)
+            SwitchAi(true);
     }
 
     void OnTriggerExit(Collider other)
     {
+        if (other.gameObject.tag == "Player")
+            SwitchAi(false);
+    }
 
+    void SwitchAi(bool active)
+    {
+        IsAiActive = active;
+        if (transform.GetComponent<BehaviorTree>())
+            GetComponent<BehaviorTree>().enabled = active;
+        GetComponent<Animator>().enabled = active;
+        if (transform.GetComponent<NavMeshAgent>())
+            GetComponent<NavMeshAgent>().enabled = active;
     }
 
     public void PlaySound()

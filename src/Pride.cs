@@ -31,8 +31,14 @@ public class Pride : MonoBehaviour
     /// </summary>
     private void SetData()
 	{
+		Controller player = GameObject.FindWithTag("Player").GetComponent<Controller>();
+		if (PlayerPrefs.HasKey(player.DataKey))
+			LoadPrideData = JsonUtility.FromJson<PlyerSaveData>(PlayerPrefs.GetString(player.DataKey));
 
-
+		Clan.SetActive(true);
+		ClanButton.GetComponent<Image>().sprite = ClanSelected;
+		Kids.SetActive(false);
+		KidsButton.GetComponent<Image>().sprite = KidsDeselected;
 	}
 
 
