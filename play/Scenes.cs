@@ -14,6 +14,7 @@ public static class Scenes
 	public static void Start()
 	{
 		Engine.SceneBuilder = Build;
+		UserPrefs.Load();
 		Prefabs();
 		Application.LoadLevel(0);
 		Engine.EndFrame();
@@ -132,6 +133,7 @@ public static class Scenes
 		SoundManager sound = Make("SoundManager").AddComponent<SoundManager>();
 		foreach (var field in typeof(SoundManager).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
 			field.SetValue(sound, AudioClip.Create(field.Name, 22050, 1, 44100, false));
+		sound.menuBGSound = AudioClip.Create("menuBGSound", 44100 * 120, 1, 44100, false);
 		sound.gamePlayEffectsSource = Make("GamePlayEffects", sound.gameObject).AddComponent<AudioSource>();
 		sound.EffectsSource = Make("Effects", sound.gameObject).AddComponent<AudioSource>();
 		sound.RunAudioSource = Make("Run", sound.gameObject).AddComponent<AudioSource>();

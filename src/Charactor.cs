@@ -129,7 +129,6 @@ public class Charactor : Animal
         else if (UserPrefs.ActivityName == "Points")
         {
             levelManager.IncreaseInXp(50);
-            SingletonForScripts<QuestManager>.Instance.CheckCompletedActivity("Points", "Points");
         }
         else if (UserPrefs.ActivityName == "ElectricAttack")
         {
@@ -448,9 +447,9 @@ public class Charactor : Animal
             GameObject MyPartner = (GameObject)Instantiate(Resources.Load("Prefabs/UltimateTiger_Player_PartnerMale"), transform.position, transform.rotation);
             MyPartner.GetComponent<Controller>().Name = partnerName;
             MyPartner.name = partnerName;
-            // DataKey is the object name plus 1 to 14, so two partners from same-named animals can
-            // share a key and overwrite each other's save.
-            MyPartner.GetComponent<Controller>().DataKey = gameObject.name + Random.Range(1, 15);
+            // DataKey is the object name plus a new GUID, so partners from same-named animals keep
+            // their own saves.
+            MyPartner.GetComponent<Controller>().DataKey = gameObject.name + System.Guid.NewGuid();
             MyPartner.GetComponent<Controller>().SaveData();
         }
         else if (GetComponent<Controller>().isFemale)
@@ -458,7 +457,7 @@ public class Charactor : Animal
             GameObject MyPartner = (GameObject)Instantiate(Resources.Load("Prefabs/UltimateTiger_Player_PartnerFemale"), transform.position, transform.rotation);
             MyPartner.GetComponent<Controller>().Name = partnerName;
             MyPartner.name = partnerName;
-            MyPartner.GetComponent<Controller>().DataKey = gameObject.name + Random.Range(1, 15);
+            MyPartner.GetComponent<Controller>().DataKey = gameObject.name + System.Guid.NewGuid();
             MyPartner.GetComponent<Controller>().SaveData();
         }
         // The player is saved too, after the partner's own save.
@@ -538,7 +537,7 @@ public class Charactor : Animal
         {
             SingletonForScripts<SoundManager>.Instance.playAnimalSound ("Rhino");
         }
-        if (gameObject.name.Contains("Lion"))
+        if (gameObject.name.Contains("Lioness"))
         {
             SingletonForScripts<SoundManager>.Instance.playAnimalSound ("Lioness");
         }

@@ -103,12 +103,6 @@ public class MainMenu : MonoBehaviour
 
 		if (SingletonForScripts<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.MAINMENU)
 		{
-			// The stat panel is filled only on first run. On later runs the main-menu state
-			// returns here and keeps whatever values the bars already had.
-			if (!UserPrefs.FirstTimeGameRun)
-			{
-				return;
-			}
 			UserPrefs.InProcess = false;
 			// Stamina and hunger share the vitality formula scaled by 2/3, so energy always reads
 			// 1.5 times their fill. With vitality 4 the offset is zero and fill is

@@ -161,18 +161,16 @@ public class PopUp : MonoBehaviour
 						if (GameObject.FindWithTag("HUD").GetComponent<CanvasGroup>())
 						{
 							GameObject.FindWithTag("HUD").GetComponent<CanvasGroup>().alpha = 1;
+							GameObject.FindWithTag("HUD").GetComponent<CanvasGroup>().interactable = true;
 						}
-						// Interactable is set without the null check used for alpha on the line
-						// above.
-						GameObject.FindWithTag("HUD").GetComponent<CanvasGroup>().interactable = true;
 					}
 					if (GameObject.FindWithTag("InGameHud"))
 					{
 						if (GameObject.FindWithTag("InGameHud").GetComponent<CanvasGroup>())
 						{
 							GameObject.FindWithTag("InGameHud").GetComponent<CanvasGroup>().alpha = 1;
+							GameObject.FindWithTag("InGameHud").GetComponent<CanvasGroup>().interactable = true;
 						}
-						GameObject.FindWithTag("InGameHud").GetComponent<CanvasGroup>().interactable = true;
 					}
 				}
 				else

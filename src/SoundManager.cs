@@ -57,8 +57,7 @@ public class SoundManager : SingletonForScripts<SoundManager>
 			AllOtherEffectOn_Off(true);
 		}
 
-		// Music starts only when not muted; a muted start leaves the source idle, and unmuting
-		// later does not start it.
+		// Music starts muted or not, so unmuting later makes it heard.
 		if (!UserPrefs.isMusic)
 		{
 			BackgroundSoundSource.mute = false;
@@ -67,6 +66,7 @@ public class SoundManager : SingletonForScripts<SoundManager>
 		else
 		{
 			BackgroundSoundSource.mute = true;
+			PlayMenuBGSound();
 		}
 	}
 

@@ -172,6 +172,9 @@ public class AnimalTests : GameTest
 		Assert.Equal(partner.Name, JsonUtility.FromJson<PlyerSaveData>(PlayerPrefs.GetString(partner.DataKey)).Name);
 		Assert.True(PlayerPrefs.HasKey("Player"));
 		Assert.False(Exists("Lion"));
+		foreach (int i in Enumerable.Range(0, 15))
+			((GameObject)Object.Instantiate(Find("WolfMaleBoss"))).GetComponent<Charactor>().JoinClan();
+		Assert.Equal(16, Engine.Objects.Where(g => Constants.Lion_Names.Contains(g.name)).Select(g => g.GetComponent<Controller>().DataKey).Distinct().Count());
 	}
 
 	[Fact]

@@ -18,10 +18,10 @@ public class MenuTests : GameTest
 		UserPrefs.CurrentLevelXP = 240;
 		Run("MainMenu Start");
 		Assert.Equal(new[] { 1f, 1f, 0.8f }, Get<MainMenu>("MainMenu").Stars.Select(s => (float)Math.Round(s.fillAmount, 3)));
-		UserPrefs.CurrentLevelXP = 0;
+		UserPrefs.CurrentLevelXP = 175;
 		UserPrefs.FirstTimeGameRun = false;
 		Run("MainMenu Start");
-		Assert.Equal(0.8f, Get<Image>("Star3").fillAmount, 3);
+		Assert.Equal(0.5f, Get<Image>("Star2").fillAmount);
 	}
 
 	[Fact]

@@ -26,12 +26,13 @@ public class PopUpTests : GameTest
 	public void HungryWarningResumesOrLeadsToFood()
 	{
 		Play();
+		Object.Destroy(Get<CanvasGroup>("HUD"));
 		Run("spawn UI/Hungry", "Hungry OnButtonPress Okay");
-		Assert.Equal((1f, true), (Get<CanvasGroup>("InGameHud").alpha, Get<CanvasGroup>("InGameHud").interactable));
+		Assert.Equal((1f, true, 1f), (Get<CanvasGroup>("InGameHud").alpha, Get<CanvasGroup>("InGameHud").interactable, Time.timeScale));
 		Assert.False(Find("Hungry(Clone)").activeSelf);
 		Run("spawn UI/Hungry", "Hungry OnButtonPress HungryYes");
 		Assert.True(Find("FoodContainer").activeSelf && !Find("Quest").activeSelf);
-		Assert.Equal((1f, 0f), (Time.timeScale, Get<CanvasGroup>("HUD").alpha));
+		Assert.Equal((1f, 0f), (Time.timeScale, Get<CanvasGroup>("InGameHud").alpha));
 	}
 
 	[Fact]

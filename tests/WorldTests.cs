@@ -20,6 +20,11 @@ public class WorldTests : GameTest
 		Assert.Equal((false, true, true), (sound.gamePlayEffectsSource.mute, sound.BackgroundSoundSource.mute, UserPrefs.isMusic));
 		Run("SoundManager UnMuteMusic");
 		Assert.False(sound.BackgroundSoundSource.mute || UserPrefs.isMusic);
+		Run("SoundManager MuteMusic");
+		Engine.Clear();
+		Scenes.Start();
+		Run("SoundManager UnMuteMusic");
+		Assert.True(Get<SoundManager>("SoundManager").BackgroundSoundSource.isPlaying);
 	}
 
 	[Fact]
