@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class SoundManager : SingletonForScripts<SoundManager>
@@ -35,10 +34,6 @@ public class SoundManager : SingletonForScripts<SoundManager>
 	public AudioSource BackgroundSoundSource;
 	public bool isDualSound;
 	bool isGamePlaySound;
-
-	static Dictionary<string, int> li;
-
-	static Dictionary<string, int> lj;
 
 	/// <summary>
 	/// isSound and isMusic are stored inverted: true means muted, as MuteSound and MuteMusic set
