@@ -311,8 +311,8 @@ public class Charactor : Animal
     {
         if (GameObject.Find(gameObject.name.Replace("(Clone)", string.Empty) + "Area"))
         {
-            GameObject ragdoll = (GameObject)Instantiate(Resources.Load("WolfPrefabsRagdoll/" + gameObject.name.Replace("(Clone)", string.Empty)), GameObject.Find(gameObject.name.Replace("(Clone)", string.Empty) + "Area").transform.FindChild("Cube").transform.position + new Vector3(0, 0, 0), Quaternion.identity);
-            ragdoll.gameObject.name = gameObject.name.Replace("(Clone)", string.Empty);
+            GameObject ragdoll = (GameObject)Instantiate(Resources.Load("WolfPrefabsRagdoll/" + gameObject.name.Replace("(Clone)", string.Empty)), GameObject.Find(gameObject.name.Replace("(Clone)", string.Empty) + "Area").transform.FindChild("Cube").position, Quaternion.identity);
+            ragdoll.name = gameObject.name.Replace("(Clone)", string.Empty);
         }
     }
 

@@ -116,7 +116,7 @@ public class MainMenu : MonoBehaviour
 			EnergyPercentage.text = ((int)(playerEnergy.fillAmount * 100)) + "%";
 
 			clanSize.text = "Clan Size: " + UserPrefs.ActiveClanMembers + "X";
-			playerLevel.text = "LVL: " + ((int)UserPrefs.CurrentLevel + 1);
+			playerLevel.text = "LVL: " + (UserPrefs.CurrentLevel + 1);
 
 			GemCount.text = "" + UserPrefs.Gems;
 

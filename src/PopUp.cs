@@ -250,7 +250,7 @@ public class PopUp : MonoBehaviour
 		GameObject tempPlayer = GameObject.FindWithTag("deadPlayer");
 		if (tempPlayer)
 		{
-			tempPlayer.gameObject.tag = "Player";
+			tempPlayer.tag = "Player";
 		}
 		GameObject.FindWithTag("Player").GetComponent<Controller>().AliveAfterWatchVideo();
 		Destroy(gameObject);

@@ -69,7 +69,6 @@ public class SoundManager : SingletonForScripts<SoundManager>
 	{
 		// The search returns every AudioSource in the scene, including this manager's own and the
 		// background source. The background source is excluded later by name.
-		AllOtherSoundEffect = new AudioSource[0];
 		AllOtherSoundEffect = GameObject.FindObjectsOfType<AudioSource>();
 		AllOtherEffectOn_Off(UserPrefs.isSound);
 	}

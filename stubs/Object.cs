@@ -55,7 +55,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		internal GameObject Root => transform.parent ? transform.parent.gameObject.Root : this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent ? transform.parent.gameObject.activeInHierarchy : !prefab);
